@@ -18,20 +18,12 @@ namespace Program.Tests
         }
 
         /// <summary>
-        /// A negative end counts from the end of the array.
+        /// A negative end counts from the array's end; an end past its length leaves the rest default.
         /// </summary>
         [Fact]
-        public void SliceNegativeEndCountsFromTheEnd()
+        public void SliceEndOutsideTheArray()
         {
             Assert.Equal(new[] { 2, 3, 4 }, new[] { 1, 2, 3, 4, 5 }.Slice(1, -1));
-        }
-
-        /// <summary>
-        /// An end past the array's length copies what there is and leaves the rest default.
-        /// </summary>
-        [Fact]
-        public void SliceEndPastLengthLeavesDefaults()
-        {
             Assert.Equal(new[] { 2, 3, 0, 0 }, new[] { 1, 2, 3 }.Slice(1, 5));
         }
 
