@@ -51,12 +51,12 @@ namespace System.Windows.Threading
             {
                 try
                 {
-                    method.DynamicInvoke(obj); // Secure access
+                    method.DynamicInvoke((object[])obj); // Secure access
                 }
                 catch (Exception)
                 {
                 }
-            }), args);
+            }), (object)args);
         }
 
         /// <summary>
@@ -102,13 +102,13 @@ namespace System.Windows.Threading
                 {
                     try
                     {
-                        method.DynamicInvoke (obj); // Secure access
+                        method.DynamicInvoke ((object[])obj); // Secure access
                     }
                     catch (Exception)
                     {
                     }
                 })
-                , priority, args);
+                , priority, (object)args);
         }
 
         /// <summary>
